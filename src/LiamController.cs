@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class LiamController : MonoBehaviour
 {
+    static Animator liamAnimator;
     // Start is called before the first frame update
     void Start()
     {

@@ -4,6 +4,9 @@ using UnityEngine.UI;
 
 public partial class MainMenuController : MonoBehaviour
 {
+    public Button startButton, moreInfoButton, creditsButton, quitButton, creditsBackButton, aboutBackButton;
+    public GameObject mainMenu, creditsMenu, aboutMenu, activeMenu;
+    public string gameSceneName;
     // Start is called before the first frame update
     void Start()
     {

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class MalcolmController : MonoBehaviour
 {
+	static Animator malcolmAnimator;
 
 	// Start is called before the first frame update
 	public void Start ()

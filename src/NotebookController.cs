@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class NotebookController : MonoBehaviour
 {
+    static Animator notebookAnimator;
     // Start is called before the first frame update
     void Start()
     {

@@ -2,6 +2,12 @@ using UnityEngine;
 
 public partial class PandaController : MonoBehaviour
 {
+    public AudioSource notebookAudioSource;
+    public AudioClip bashClip;
+    public ParticleSystem notebookParticleSystem;
+    bool walking, pandaInAction, attacking;
+    float speed;
+    Animator pandaAnimator;
 
     // Start is called before the first frame update
     public void Start()

@@ -3,6 +3,9 @@ using UnityEngine.SceneManagement;
 
 public partial class PauseMenu : MonoBehaviour
 {
+    public GameObject pauseMenu;
+    bool isPaused, isAttackTrackPaused;
+    AudioSource pauseMenuTrack;
     // Start is called before the first frame update
     public void Start()
     {

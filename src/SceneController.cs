@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class SceneController : MonoBehaviour
 {
+    static Camera mainCamera, pandaCamera;
+    public static AudioSource attackBackgroundTrack;
     // Start is called before the first frame update
     void Start()
     {
