@@ -63,9 +63,8 @@ public partial class PauseMenu : MonoBehaviour
     {
         pauseMenuTrack.Stop();
 
-		int sceneCount = SceneManager.sceneCount;
-		// sceneCount counts loaded scenes; with only one loaded, this reloads the active scene.
-		SceneManager.LoadScene((SceneManager.GetActiveScene().buildIndex + 1) % sceneCount);
+		// sceneCount counts loaded scenes; with only one loaded, this always loads scene 0, the main menu.
+		SceneManager.LoadScene((SceneManager.GetActiveScene().buildIndex + 1) % SceneManager.sceneCount);
 		
     }
 }
