@@ -11,7 +11,6 @@ public partial class PauseMenu : MonoBehaviour
     {
         isPaused = false;
         isAttackTrackPaused = false;
-        GetComponent<Light>();
         pauseMenuTrack = GetComponent<AudioSource>();
         Time.timeScale = 1;
     }

@@ -82,10 +82,6 @@ namespace UnityEngine
 		public static Camera main => GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<Camera> ();
 	}
 
-	public class Light
-	{
-	}
-
 	public class Animator : Component
 	{
 		readonly Dictionary<string, bool> values = new ();
